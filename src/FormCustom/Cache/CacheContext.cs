@@ -1,0 +1,9 @@
+namespace FormCustom.Cache
+{
+    public class CacheContext
+    {
+        public CacheContext(string name) => Name = name;
+
+        public string Name { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace TimeAttendanceDAL.Utility
+{
+    public static class VersionManagment
+    {
+        public static string AssemblyVersion => typeof(VersionManagment).Assembly.GetName().Version.ToString();
+    }
+}
