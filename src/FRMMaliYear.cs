@@ -221,8 +221,7 @@ namespace TimeAttendance.MaliYear.MaliYear
                     return;
                 }
                 // The button stays disabled from here on; every early return after this point must
-                // re-enable it or the dialog cannot be confirmed again. Some returns inside the
-                // database loop do not.
+                // re-enable it or the dialog cannot be confirmed again.
                 BTNOK.Enabled = false;
                 if (Cls.Id == null)
                 {
@@ -250,7 +249,7 @@ namespace TimeAttendance.MaliYear.MaliYear
                             if (backRestRes != null && backRestRes.Status == EnCreateDataBase.Failed)
                             {
                                 TimeAttendanceDAL.Utility.Utility.MessageBoxShowError(backRestRes.ReturnedSaveFuncInfo.ErrorMessage, ContextGuid);
-
+                                BTNOK.Enabled = true;
                                 return;
                             }
                             // When the result is not Failed, an empty connection string means this
@@ -262,6 +261,7 @@ namespace TimeAttendance.MaliYear.MaliYear
                                 {
 
                                     TimeAttendanceDAL.Utility.Utility.MessageBoxShowError(@"[ارتباط با بانک اطلاعاتی برقرار نیست]", ContextGuid);
+                                    BTNOK.Enabled = true;
                                     return;
                                 }
                                 if (ClsConnection.CheckConnectionString(conTemp))
