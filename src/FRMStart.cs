@@ -97,6 +97,7 @@ namespace TimeAttendance.MaliYear.MaliYear
                 RegisterManagement.RegisterOCXs_Hysoon();
                 RegisterManagement.Register_zkemkeeper();
                 Application.DoEvents();
+                GetNewVersionTxtFile();
 
                 using (FrmMaliYearsMain frm = new FrmMaliYearsMain(ContextGuid))
                 {
