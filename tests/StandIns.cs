@@ -55,6 +55,7 @@ public sealed class StandIns : IDisposable
 
     public void Dispose()
     {
+        Reset();
         _sqlServer.Kill();
         if (!_rates.HasExited)
         {

@@ -105,7 +105,7 @@ internal static class Ui
     internal static (Func<Form, bool>, Action<Form>) On<T>(Action<T> act, Func<T, bool> when = null) where T : Form =>
         (f => f is T t && (when == null || when(t)), f => act((T)f));
 
-    /// <summary>A message box whose text holds the given text: noted and closed.</summary>
+    /// <summary>A message box whose text holds the given text: closed, as with its OK button.</summary>
     internal static (Func<Form, bool>, Action<Form>) Message(string text) =>
         (f => Message(f)?.Contains(text) == true, f => f.Close());
 
