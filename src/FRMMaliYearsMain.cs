@@ -26,7 +26,7 @@ namespace TimeAttendance.MaliYear.MaliYear
                 LstMaliYears.Items.Clear();
                 foreach (DsSetting.MaliYearRow row in ClsMaliYear.DS.MaliYear.Rows)
                 {
-                    var company = new ClsMaliYear { Id = row.ID, Title = row.Name, Connection = row.CN };
+                    var company = new ClsMaliYear { Connection = row.CN };
                     LstMaliYears.Items.Add(new ListViewItem(new[] { row.Name, company.ServerName, company.DbName }) { Tag = row.ID });
                 }
             }
