@@ -216,15 +216,15 @@ namespace TimeAttendance.MaliYear.MaliYear
                     catch (Exception)
                     {
                         dssetting.Dispose();
-                        dssetting = new DsSetting();
+                        throw;
                     }
                     return dssetting;
                 }
                 catch (Exception ex)
                 {
                     ex.StartLog();
-                    // Callers get null only when something outside the inner read fails, such as
-                    // writing the default file.
+                    // Callers get null when the file can't be read or written, so a save never
+                    // overwrites entries that could not be read.
                     return null;
                 }
             }

@@ -281,6 +281,7 @@ namespace TimeAttendance.MaliYear.MaliYear
                     TimeAttendanceDAL.Utility.Utility.MessageBoxShowError(@"[CanNotCreateBank]", ContextGuid);
                     var frm = new FRMSetSqlEngine(ContextGuid);
                     frm.ShowDialog();
+                    frm.Dispose();
                     BTNOK.Enabled = true;
                     return;
                 }

@@ -48,6 +48,7 @@ namespace TimeAttendance.MaliYear.MaliYear
                     f.ShowDialog();
                     f.Dispose();
                     Application.Exit();
+                    return;
                 }
                 AttLogger.LoggerUi.Information("test IsAdministrator is ok");
                 if (DateTime.Now > new DateTime(2027, 1, 1)) { Utility.MessageBoxShowError(@"نسخه نرم افزار بایستی بروز شود: لطفاً با پشتیبانی شرکت " + NPResourceManagement.TextResourceManagement.TextResource.CompanyName + " تماس بگیرید\r\nشماره تلفن : " + NPResourceManagement.TextResourceManagement.TextResource.Tel + "\r\n WebSite: " + NPResourceManagement.TextResourceManagement.TextResource.Url1, ContextGuid); return; }
@@ -74,7 +75,7 @@ namespace TimeAttendance.MaliYear.MaliYear
                 }
                 foreach (Process process in Process.GetProcesses())
                 {
-                    if (process.ProcessName == "PayamakWeb.exe")
+                    if (process.ProcessName == "PayamakWeb")
                     {
                         process.Kill();
                     }
@@ -169,12 +170,12 @@ namespace TimeAttendance.MaliYear.MaliYear
         {
             try
             {
-                var directories = Directory.GetDirectories(Application.StartupPath, "*.txt", SearchOption.AllDirectories);
-                foreach (var directory in directories)
+                var files = Directory.GetFiles(Application.StartupPath, "*.txt", SearchOption.AllDirectories);
+                foreach (var file in files)
                 {
                     try
                     {
-                        System.IO.Directory.Delete(directory);
+                        System.IO.File.Delete(file);
                     }
                     catch (Exception)
                     {

@@ -61,10 +61,13 @@ public class JobTests : IClassFixture<StandIns>
     }
 
     [Fact]
-    public void Start_PassesItsChecks_AndOpensTheCompaniesWindow()
+    public void Start_PassesItsChecks_RemovesTextLogs_AndOpensTheCompaniesWindow()
     {
+        var textLog = Path.Combine(Application.StartupPath, "log.txt");
+        File.WriteAllText(textLog, "");
         AddCompanies("A");
         Ui.Run(() => new FrmStart(_guid).Dispose(), Ui.On<FrmMaliYearsMain>(f => Choose(f, 0, "BTNOK")));
+        Assert.False(File.Exists(textLog));
     }
 
     /// <summary>The file's text, or null while it is missing or still being written.</summary>
@@ -153,6 +156,16 @@ public class JobTests : IClassFixture<StandIns>
             Ui.On<FrmMaliYear>(f => { enabledAgain = Ui.Get<Button>(f, "BTNOK").Enabled; Ui.Click(f, "BTNCancel"); }));
         Assert.True(enabledAgain);
         Assert.Empty(ClsMaliYear.DS.MaliYear.Rows);
+    }
+
+    [Fact]
+    public void NewCompany_IsNotSaved_OverASettingsFileThatCannotBeRead()
+    {
+        var path = Path.Combine(Application.StartupPath, "datahozor.dat");
+        const string unreadable = "<DsSetting><MaliYear><ID>1</ID><Name>A</Name><CN>?</CN></MaliYear></DsSetting>";
+        File.WriteAllText(path, unreadable);
+        Assert.False(new ClsMaliYear { Title = "B", Connection = StandIns.Engine + ";Initial Catalog=B" }.Add());
+        Assert.Equal(unreadable, File.ReadAllText(path));
     }
 
     [Fact]

@@ -45,7 +45,7 @@ public sealed class StandIns : IDisposable
         {
             File.Delete(file);
         }
-        foreach (var file in new[] { "datahozor.dat", "sqlengine.dat", "Url.txt" })
+        foreach (var file in new[] { "datahozor.dat", "sqlengine.dat", "Url.txt", "log.txt" })
         {
             File.Delete(Path.Combine(Application.StartupPath, file));
         }
