@@ -33,8 +33,8 @@ namespace TimeAttendance.MaliYear.MaliYear
                     {
                         throw new NullReferenceException("connection string is null or empty!");
                     }
-                    var _builder = new SqlConnectionStringBuilder(value);
-                    if (string.IsNullOrEmpty(_builder.InitialCatalog))
+                    var builder = new SqlConnectionStringBuilder(value);
+                    if (string.IsNullOrEmpty(builder.InitialCatalog))
                     {
                         throw new ArgumentException("database name is null or empty!");
                     }
@@ -82,9 +82,9 @@ namespace TimeAttendance.MaliYear.MaliYear
                 {
                     // The user sees this message before the throw, but the catch below swallows
                     // it. The object stays usable with Title and Connection unset.
-                    string Message = "شرکت با كد : " + id.ToString() + " پيدا نشد";
-                    FMessageBox.Show(Message);
-                    throw new Exception(Message);
+                    string message = "شرکت با كد : " + id.ToString() + " پيدا نشد";
+                    FMessageBox.Show(message);
+                    throw new Exception(message);
                 }
 
                 Title = maliYearTable[index].Name;
@@ -104,10 +104,9 @@ namespace TimeAttendance.MaliYear.MaliYear
         {
             try
             {
-                DsSetting DSAdd = new DsSetting();
-                // This replaces the new instance with a fresh copy read from the file; edits apply
-                // to that copy and count only once DS is assigned back.
-                DSAdd = DS;
+                // DS reads a fresh copy from the file; edits apply to that copy and count only once
+                // DS is assigned back.
+                DsSetting DSAdd = DS;
                 DSAdd.MaliYear.Rows.Add();
                 DSAdd.MaliYear[DSAdd.MaliYear.Rows.Count - 1].Name = Title;
                 DSAdd.MaliYear[DSAdd.MaliYear.Rows.Count - 1].CN = Connection;
@@ -127,8 +126,7 @@ namespace TimeAttendance.MaliYear.MaliYear
         {
             try
             {
-                DsSetting DSEdit = new DsSetting();
-                DSEdit = DS;
+                DsSetting DSEdit = DS;
                 int index = -1;
                 // This loop has no break, so if an ID appears twice the last matching row is used.
                 // The constructor stops at the first match.
@@ -161,8 +159,7 @@ namespace TimeAttendance.MaliYear.MaliYear
         {
             try
             {
-                DsSetting DSDel = new DsSetting();
-                DSDel = DS;
+                DsSetting DSDel = DS;
                 int index = -1;
                 for (int i = 0; i <= DSDel.MaliYear.Rows.Count - 1; i++)
                 {
@@ -259,8 +256,8 @@ namespace TimeAttendance.MaliYear.MaliYear
             {
                 try
                 {
-                    SqlConnectionStringBuilder CNNStringb = new SqlConnectionStringBuilder(Connection);
-                    return CNNStringb.InitialCatalog;
+                    SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder(Connection);
+                    return builder.InitialCatalog;
                 }
                 catch (Exception ex)
                 {
@@ -278,8 +275,8 @@ namespace TimeAttendance.MaliYear.MaliYear
             {
                 try
                 {
-                    SqlConnectionStringBuilder CNNStringb = new SqlConnectionStringBuilder(Connection);
-                    return CNNStringb.DataSource;
+                    SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder(Connection);
+                    return builder.DataSource;
                 }
                 catch (Exception ex)
                 {
