@@ -29,7 +29,7 @@ namespace TimeAttendance.MaliYear.MaliYear
 
         public FrmStart(string contextGuid) : base(contextGuid)
         {
-            Task.Run(DeleteLogFilesAsync);
+            Task.Run(DeleteLogFiles);
             InitializeComponent();
             try
             {
@@ -113,22 +113,15 @@ namespace TimeAttendance.MaliYear.MaliYear
             }
         }
 
-        private static void CopyFile(string path, string path2)
+        private static void CopyFile(string sourcePath, string targetPath)
         {
-            try
+            FileInfo sourceFile = new FileInfo(sourcePath);
+            FileInfo targetFile = new FileInfo(targetPath);
+            if (File.Exists(targetPath))
             {
-                FileInfo fileInf2 = new FileInfo(path);
-                FileInfo fileInf = new FileInfo(path2);
-                if (File.Exists(path2))
-                {
-                    fileInf.Delete();
-                }
-                fileInf2.CopyTo(path2);
+                targetFile.Delete();
             }
-            catch
-            {
-                throw;
-            }
+            sourceFile.CopyTo(targetPath);
         }
 
         private delegate uint DllRegisterServer();
@@ -166,7 +159,7 @@ namespace TimeAttendance.MaliYear.MaliYear
             FreeLibrary(dllHandle);
         }
 
-        private static void DeleteLogFilesAsync()
+        private static void DeleteLogFiles()
         {
             try
             {
@@ -175,7 +168,7 @@ namespace TimeAttendance.MaliYear.MaliYear
                 {
                     try
                     {
-                        System.IO.File.Delete(file);
+                        File.Delete(file);
                     }
                     catch (Exception)
                     {
