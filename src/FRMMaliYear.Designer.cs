@@ -45,7 +45,7 @@ namespace TimeAttendance.MaliYear.MaliYear
             this.BTNOK = new DevComponents.DotNetBar.ButtonX();
             this.BTNOK.Click += new System.EventHandler(this.BtnOK_Click);
             this.BTNCancel = new DevComponents.DotNetBar.ButtonX();
-            this.BTNCancel.Click += new System.EventHandler(this.ButtonX1_Click);
+            this.BTNCancel.Click += new System.EventHandler(this.BTNCancel_Click);
             this.GroupBox1.SuspendLayout();
             this.PanelEx1.SuspendLayout();
             this.SuspendLayout();

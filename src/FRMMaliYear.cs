@@ -121,7 +121,7 @@ namespace TimeAttendance.MaliYear.MaliYear
             Profesional = Profesional;
         }
         
-        private void ButtonX1_Click(object sender, EventArgs e)
+        private void BTNCancel_Click(object sender, EventArgs e)
         {
             try
             {
@@ -196,10 +196,10 @@ namespace TimeAttendance.MaliYear.MaliYear
         /// </summary>
         private async void BtnOK_Click(object sender, EventArgs e)
         {
-            Waiter wc = null;
+            Waiter waiter = null;
             try
             {
-                wc = new Waiter(@"در حال ایجاد شرکت");
+                waiter = new Waiter(@"در حال ایجاد شرکت");
 
                 // The cache for this context is disposed before any work begins and again in
                 // finally, so the save never reads entries left from an earlier company.
@@ -240,21 +240,21 @@ namespace TimeAttendance.MaliYear.MaliYear
                         for (int i = 1; i <= 100; i++)
                         {
                             var dbName = "Attendance" + i;
-                            CreateDatabaseResult backRestRes = await AccSqlServerPersistence.AssistanceClasses.BaseDataBaseAction.Instance.CreateDataBaseAsync(
+                            CreateDatabaseResult createResult = await AccSqlServerPersistence.AssistanceClasses.BaseDataBaseAction.Instance.CreateDataBaseAsync(
                                     AccSqlServerPersistence.BackupSettingsRepo.GetInstance(ContextGuid),
                                     dbName);
 
                             // A Failed status ends the whole attempt at once rather than moving on
                             // to the next name.
-                            if (backRestRes != null && backRestRes.Status == EnCreateDataBase.Failed)
+                            if (createResult != null && createResult.Status == EnCreateDataBase.Failed)
                             {
-                                TimeAttendanceDAL.Utility.Utility.MessageBoxShowError(backRestRes.ReturnedSaveFuncInfo.ErrorMessage, ContextGuid);
+                                TimeAttendanceDAL.Utility.Utility.MessageBoxShowError(createResult.ReturnedSaveFuncInfo.ErrorMessage, ContextGuid);
                                 BTNOK.Enabled = true;
                                 return;
                             }
                             // When the result is not Failed, an empty connection string means this
                             // name gave nothing usable, so the loop tries the next number.
-                            string conTemp = backRestRes.ConnectionString;
+                            string conTemp = createResult.ConnectionString;
                             if (!string.IsNullOrEmpty(conTemp))
                             {
                                 if (ClsConnection.CheckConnectionString(conTemp) == false)
@@ -316,7 +316,7 @@ namespace TimeAttendance.MaliYear.MaliYear
                 // The Waiter is disposed last, so it stays on screen until the fetch of the rates
                 // has finished.
                 EntityCache.ClsCache.GetCache(ContextGuid)?.Dispose();
-                wc?.Dispose();
+                waiter?.Dispose();
             }
         }
 
@@ -343,26 +343,23 @@ namespace TimeAttendance.MaliYear.MaliYear
 
                     if (webLaborLawDet != null)
                     {
-                        var saa = await TimeAttendanceDAL.Settings.TimeAttendanceSettings.GeTimeAttendanceSettingsAsync(ContextGuid);
-                        saa.LaborLaw.DailyWage = webLaborLawDet.DailyWage;
-                        saa.LaborLaw.HaghMaskan = webLaborLawDet.HaghMaskan;
-                        saa.LaborLaw.HaghSpouse = webLaborLawDet.HaghSpouse;
-                        saa.LaborLaw.Bon = webLaborLawDet.Bon;
-                        await saa.SaveAsync(ContextGuid);
+                        var settings = await TimeAttendanceDAL.Settings.TimeAttendanceSettings.GeTimeAttendanceSettingsAsync(ContextGuid);
+                        settings.LaborLaw.DailyWage = webLaborLawDet.DailyWage;
+                        settings.LaborLaw.HaghMaskan = webLaborLawDet.HaghMaskan;
+                        settings.LaborLaw.HaghSpouse = webLaborLawDet.HaghSpouse;
+                        settings.LaborLaw.Bon = webLaborLawDet.Bon;
+                        await settings.SaveAsync(ContextGuid);
                         // Entries 1, 2 and 3 take the housing, spouse and Bon amounts in that
                         // order, so the mapping depends on those fixed ids.
                         var fish = await TimeAttendanceDAL.Dal.Salary.FishHesab.GetAsync(ContextGuid, 1);
-                        fish.Account = saa.LaborLaw.HaghMaskan;
+                        fish.Account = settings.LaborLaw.HaghMaskan;
                         await fish.SaveAsync();
                         fish = await TimeAttendanceDAL.Dal.Salary.FishHesab.GetAsync(ContextGuid, 2);
-                        fish.Account = saa.LaborLaw.HaghSpouse;
+                        fish.Account = settings.LaborLaw.HaghSpouse;
                         await fish.SaveAsync();
                         fish = await TimeAttendanceDAL.Dal.Salary.FishHesab.GetAsync(ContextGuid, 3);
-                        fish.Account = saa.LaborLaw.Bon;
+                        fish.Account = settings.LaborLaw.Bon;
                         await fish.SaveAsync();
-                        
-                        webLaborLawDet = null;
-                        saa = null;
                     }
                 }
                 else
